@@ -1,0 +1,8 @@
+namespace GalneRa.Modelo
+{
+    public class MAOClienteFinal
+    {
+        public int regresa { get; set; }
+        public string msj { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace GalneRa.Modelo
+{
+    public class MAOClienteVale
+    {
+        public string nombre { get; set; }
+        public string estatus { get; set; }
+    }
+}

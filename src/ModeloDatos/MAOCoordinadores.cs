@@ -1,0 +1,8 @@
+namespace GalneRa.Modelo
+{
+    public class MAOCoordinadores
+    {
+        public string? id_coordinador { get; set; }
+        public string nombre { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GalneRa.Modelo
+{
+    public class MAOEstatusVale
+    {
+        public string estatus { get; set; }
+    }
+}

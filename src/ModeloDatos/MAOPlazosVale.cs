@@ -1,0 +1,7 @@
+namespace GalneRa.Modelo
+{
+    public class MAOPlazosVale
+    {
+        public int plazo { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace GalneRa.Modelo
+{
+    public class MAORegiones
+    {
+        public string? id_region { get; set; }
+        public string? region { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace GalneRa.Modelo
+{
+    public class MAOTrunoValidaVale
+    {
+        public List<MAOClienteVale>? clienteVale { get; set; }
+        public List<MAOEstatusVale>? estatusVale { get; set; }
+        public List<MAOPlazosVale>? plazosVale { get; set; }
+    
+    }
+}

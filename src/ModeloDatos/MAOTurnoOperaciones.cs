@@ -1,0 +1,7 @@
+namespace GalneRa.Modelo
+{
+    public class MAOTurnoOperaciones
+    {
+        public Int32 respuesta { get; set; }
+    }
+}

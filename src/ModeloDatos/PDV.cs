@@ -1,0 +1,8 @@
+namespace GalneRa.Modelo
+{
+    public class PDV
+    {
+        public int dv { get; set; }
+ 
+    }
+}

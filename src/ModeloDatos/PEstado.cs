@@ -1,0 +1,9 @@
+namespace GalneRa.Modelo
+{
+    public class PEstado
+    {
+        public int id_estado { get; set; }
+      
+
+    }
+}

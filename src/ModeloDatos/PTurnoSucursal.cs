@@ -1,0 +1,7 @@
+namespace GalneRa.Modelo
+{
+    public class PTurnoSucursal
+    {
+        public string id_sucursal { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace GalneRa.Modelo
+{
+    public class PTurnoVale
+    {
+        public string? vale { get; set; }
+  
+
+    }
+}
