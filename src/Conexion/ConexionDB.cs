@@ -4,17 +4,11 @@ namespace GalneRa.Conexion
 {
     public class ConexionDB
     {
-        private string cadena = string.Empty;
-
-        public ConexionDB()
-        {
-            var configuracion = new ConfigurationBuilder()
-                .SetBasePath(AppContext.BaseDirectory)
-                .AddJsonFile("appsettings.json")
-                .Build();
-
-            cadena = configuracion.GetConnectionString("CadenaSQL") ?? string.Empty;
-        }
+        private static readonly string cadena = new ConfigurationBuilder()
+            .SetBasePath(AppContext.BaseDirectory)
+            .AddJsonFile("appsettings.json")
+            .Build()
+            .GetConnectionString("CadenaSQL") ?? string.Empty;
 
         public string cadenaSQL()
         {
