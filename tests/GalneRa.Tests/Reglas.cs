@@ -38,8 +38,9 @@ namespace GalneRa.Tests
             await TurnoCF(sucursal);
             await TurnoCF(sucursal);
             Assert.Equal("F001", (await SiguienteCaja(sucursal, "C1"))[0].GetProperty("turno").GetString());
-            Assert.Equal(new[] { "F001" }, Campo(await Post("turnoActual", new { id_sucursal = sucursal, modulo = "C1" }), "turno"));
-            Assert.Equal(new[] { "C1" }, Campo(await Post("turnoActual", new { id_sucursal = sucursal, modulo = "C1" }), "nombreModulo"));
+            var actual = (await Post("turnoActual", new { id_sucursal = sucursal, modulo = "C1" })).EnumerateArray().Single();
+            Assert.Equal("F001", actual.GetProperty("turno").GetString());
+            Assert.Equal("C1", actual.GetProperty("nombreModulo").GetString());
             Assert.Equal(new[] { "F001" }, Campo(await Post("turnoSucursal", new { id_sucursal = sucursal }), "turno"));
 
             Assert.Equal("F002", (await SiguienteCaja(sucursal, "C1", "F001"))[0].GetProperty("turno").GetString());
