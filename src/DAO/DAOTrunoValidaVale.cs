@@ -31,12 +31,11 @@ namespace GalneRa.Datos
                     using (var dr = await cmd.ExecuteReaderAsync())
                     {
                         MAOTrunoValidaVale maoturnovalidavale = new MAOTrunoValidaVale();
-                        MAOClienteVale maocliente = new MAOClienteVale();
-                        MAOEstatusVale maoestatusvale = new MAOEstatusVale();
                         MAOPlazosVale maoplazosVale = new MAOPlazosVale();
 
                         while (await dr.ReadAsync())
                         {
+                            MAOClienteVale maocliente = new MAOClienteVale();
                             maocliente.nombre = (string)dr["nombre"];
                             maocliente.estatus = (string)dr["estatus"];
                             listaCliente.Add(maocliente);
@@ -46,6 +45,7 @@ namespace GalneRa.Datos
 
                         while (await dr.ReadAsync())
                         {
+                            MAOEstatusVale maoestatusvale = new MAOEstatusVale();
                             maoestatusvale.estatus = (string)dr["estatus"];
                             listaVale.Add(maoestatusvale);
                         }

@@ -45,6 +45,7 @@ namespace GalneRa.Datos
             }
             catch (Exception)
             {
+                throw;
             }
             return lista;
         }

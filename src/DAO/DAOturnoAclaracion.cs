@@ -46,6 +46,7 @@ namespace GalneRa.Datos
             }
             catch (Exception)
             {
+                throw;
             }
             return lista;
         }
