@@ -9,11 +9,11 @@ namespace GalneRa.Controllers
     public class TurnoValidaValeController : ControllerBase
     {
         [HttpPost]
-        public async Task<ActionResult<List<MAOTrunoValidaVale>>> Post([FromBody] PTurnoValidaVale parametros)
+        public async Task<ActionResult<List<MAOTurnoValidaVale>>> Post([FromBody] PTurnoValidaVale parametros)
         {
-            DAOTrunoValidaVale dAOTrunoValidaVale = new DAOTrunoValidaVale();
+            DAOTurnoValidaVale dAOTurnoValidaVale = new DAOTurnoValidaVale();
 
-            var resultado = await dAOTrunoValidaVale.TurnoValidaVale(parametros);
+            var resultado = await dAOTurnoValidaVale.TurnoValidaVale(parametros);
 
             return resultado;
         }

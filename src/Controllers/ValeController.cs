@@ -13,7 +13,7 @@ namespace GalneRa.Controllers
         {
             DAOVale dAOVale = new DAOVale();
 
-            var resultado = await dAOVale.TraeTrunoVale(parametros);
+            var resultado = await dAOVale.TraeTurnoVale(parametros);
 
             return resultado;
         }

@@ -7,7 +7,7 @@ namespace GalneRa.Datos
     public class DAOVale
     {
         private ConexionDB cn = new ConexionDB();
-        public async Task<List<MAOVale>> TraeTrunoVale(PTurnoVale parametros)
+        public async Task<List<MAOVale>> TraeTurnoVale(PTurnoVale parametros)
         {
             List<MAOVale> lista = new List<MAOVale>();
             using (SqlConnection sql = new SqlConnection(cn.cadenaSQL()))

@@ -1,6 +1,6 @@
 namespace GalneRa.Modelo
 {
-    public class MAOTrunoValidaVale
+    public class MAOTurnoValidaVale
     {
         public List<MAOClienteVale>? clienteVale { get; set; }
         public List<MAOEstatusVale>? estatusVale { get; set; }

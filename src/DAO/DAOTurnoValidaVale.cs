@@ -5,13 +5,13 @@ using System.Data.SqlClient;
 
 namespace GalneRa.Datos
 {
-    public class DAOTrunoValidaVale
+    public class DAOTurnoValidaVale
     {
         private ConexionDB cn = new ConexionDB();
 
-        public async Task<List<MAOTrunoValidaVale>> TurnoValidaVale(PTurnoValidaVale parametros)
+        public async Task<List<MAOTurnoValidaVale>> TurnoValidaVale(PTurnoValidaVale parametros)
         {
-            var lista = new List<MAOTrunoValidaVale>();
+            var lista = new List<MAOTurnoValidaVale>();
             var listaCliente = new List<MAOClienteVale>();
             var listaVale = new List<MAOEstatusVale>();
             var listaPlazos = new List<MAOPlazosVale>();
@@ -30,7 +30,7 @@ namespace GalneRa.Datos
 
                     using (var dr = await cmd.ExecuteReaderAsync())
                     {
-                        MAOTrunoValidaVale maoturnovalidavale = new MAOTrunoValidaVale();
+                        MAOTurnoValidaVale maoturnovalidavale = new MAOTurnoValidaVale();
                         MAOPlazosVale maoplazosVale = new MAOPlazosVale();
 
                         while (await dr.ReadAsync())
