@@ -13,9 +13,9 @@ namespace GalneRa.Controllers
         [HttpPost]
         public async Task<ActionResult<List<MAOturnoAclaracion>>> Post([FromBody] PTurnoDV parametros)
         {
-            DAOturnoAclaracion dAOturnoActual = new DAOturnoAclaracion();
+            DAOturnoAclaracion dAOturnoAclaracion = new DAOturnoAclaracion();
 
-            var resultado = await dAOturnoActual.TraeTurnoAclaracion(parametros);
+            var resultado = await dAOturnoAclaracion.TraeTurnoAclaracion(parametros);
 
             return resultado;
         }
