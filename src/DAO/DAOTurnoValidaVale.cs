@@ -31,7 +31,6 @@ namespace GalneRa.Datos
                     using (var dr = await cmd.ExecuteReaderAsync())
                     {
                         MAOTurnoValidaVale maoturnovalidavale = new MAOTurnoValidaVale();
-                        MAOPlazosVale maoplazosVale = new MAOPlazosVale();
 
                         while (await dr.ReadAsync())
                         {
